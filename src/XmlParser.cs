@@ -104,6 +104,10 @@ namespace XM500_Configurator
         /// </summary>
         public enum eAlarm {eNone, eAmberDelay, eAmberNoDelay, eRedDelay, eRedNoDelay};
         public enum eCond {eGreaterThan, eLessThan};
+        /// <summary>
+        /// Result codes of get: 0 record found, 3 no element with that tag.
+        /// </summary>
+        public enum ValType {val_range_ok = 0, val_no_rec_found = 3};
         #endregion
 
         private XmlDocument myXmlDoc;

@@ -1091,9 +1091,8 @@ namespace XM500_Configurator
                         frm_diagnostic.data_text_box.Text += cf_comm_data.asz_comm_data[cf_comm_data.s32_comm_data_last];
                         frm_diagnostic.data_text_box.Select(frm_diagnostic.data_text_box.Text.Length, 0);
                         frm_diagnostic.data_text_box.ScrollToCaret();
-                        // The read index reaches s32_comm_data_max_size itself before wrapping to
-                        // 0, so the buffer holds max_size + 1 slots.
-                        if (cf_comm_data.s32_comm_data_last < cf_comm_data.s32_comm_data_max_size)
+                        // Wraps at the same slot as the write index in cf_comm_data.save_comm_data.
+                        if (cf_comm_data.s32_comm_data_last < (cf_comm_data.s32_comm_data_max_size - 1))
                             cf_comm_data.s32_comm_data_last++;
                         else
                             cf_comm_data.s32_comm_data_last = 0;
