@@ -325,9 +325,10 @@ namespace XM500_Configurator
                         }
                         else
                         {
-                            // On a mismatch, xml_disk_file still holds the rejected path, but Save
-                            // stays in its previous state, so the rejected file is not targeted by
-                            // the direct Save.
+                            // On a mismatch the defaults are shown as after New: the rejected file
+                            // name is forgotten and direct Save is disabled.
+                            xml_disk_file = "";
+                            saveConfigToolStripMenuItem.Enabled = false;
                             myCfg.read(myDefaultXmlFile);
 
                             // clear anIn digs on disk for SPN selection

@@ -597,15 +597,11 @@ namespace XM500_Configurator
             int n;
 
             // Thermocouple branch: runs only while input #6 hardware reads THERMOCOUPLE and the
-            // caller is not reporting a move to UNUSED. It latches b_thermocouple_selected, asks
-            // for confirmation outside form initialisation, hides the input #7 tab and copies the
-            // input #6 settings onto input #7.
+            // caller is not reporting a move to UNUSED. It asks for confirmation outside form
+            // initialisation, then latches b_thermocouple_selected, hides the input #7 tab and
+            // copies the input #6 settings onto input #7.
             if( (anIn6HwComboBox.Text == "THERMOCOUPLE") && !b_unused_selected )   // acivating the 6 page
             {
-                // The latch is set before the confirmation box, so it stays true even when the
-                // user answers No and the hardware text is reverted.
-                b_thermocouple_selected = true; // latch the thermocouple selection
-
                 if(!init_flag)
                 {
                     // confirm the selection, if not change back the anlg6 HW sender selector
@@ -621,6 +617,8 @@ namespace XM500_Configurator
                         return;
                     }
                 }
+
+                b_thermocouple_selected = true; // latch the thermocouple selection
 
                 // Remove the input 7 page 
                 analogTabControl.TabPages.Remove(Anlg7TabPage);

@@ -201,10 +201,13 @@ namespace XM500_Configurator
             //       in the "sender1CheckBox_CheckedChanged event handler.
             //       They put the configuration node for the sndr1_pts and 
             //       sndr2_pts in the list of tested configs to remove them.
-            err = myCfg.init(sndr1_pts);
-            // Both assignments overwrite err, so the value from SetFormControls is discarded and
-            // the result of the sndr2_pts init is what gets returned.
-            err = myCfg.init(sndr2_pts);
+            // The first non-zero result is returned, starting with the one from SetFormControls.
+            int err_pts = myCfg.init(sndr1_pts);
+            if (err == 0)
+                err = err_pts;
+            err_pts = myCfg.init(sndr2_pts);
+            if (err == 0)
+                err = err_pts;
             return err;
         }
         /// <summary>
