@@ -14,11 +14,12 @@ namespace XM500_Configurator
         {
             try
             {
-                // The stream is disposed right after Play() starts the sound, and any failure is
+                // Load reads the sound before the stream is disposed, and any failure is
                 // ignored so a missing or broken sound never blocks showing or hiding a tip.
                 using (Stream stream = Resources.tooltip)
                 {
                     System.Media.SoundPlayer player = new System.Media.SoundPlayer(stream);
+                    player.Load();
                     player.Play();
                 }
             }

@@ -197,6 +197,14 @@ namespace XM500_Configurator
             }
             return (quit_ok);
         }
+        /// <summary>
+        /// Closing validates only the focused control, as Windows Forms does. Mono's close would
+        /// validate every control, disabled ones included, and store their placeholder texts.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return this.Validate(true);
+        }
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();

@@ -401,12 +401,13 @@ namespace XM500_Configurator
 		{
 			try
 			{
-				// The resource stream is disposed as soon as this block ends, while Play runs
-				// asynchronously. Any failure to load or play is swallowed, so a missing sound
-				// never blocks validation.
+				// The resource stream is disposed as soon as this block ends, so the sound is
+				// loaded before Play runs asynchronously. Any failure to load or play is
+				// swallowed, so a missing sound never blocks validation.
 				using (Stream sound = Properties.Resources.error)
 				{
 					Media.SoundPlayer player = new Media.SoundPlayer(sound);
+					player.Load();
 					player.Play();
 				}
 			}
