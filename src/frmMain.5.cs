@@ -222,7 +222,7 @@ namespace XM500_Configurator
 
             // Validating without closing lets a range error in the focused text box surface before
             // any menu command acts on unchecked data.
-            bool ok = this.Validate(false);
+            bool ok = validate_tbox();
 
             if (!ok)
             {
@@ -238,11 +238,12 @@ namespace XM500_Configurator
         // Top level File Menu Item was selected - check for errors and hide menu if there are range errors
         private void FileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Validate(false) is false when a text box value is out of range. Escape closes the
-            // dropdown that just opened, so no file command can run until the value is corrected.
-            bool ok = this.Validate(false);
+            // validate_tbox is false when a text box value is out of range. The dropdown that just
+            // opened is closed (a sent Escape reaches the focused box, not the menu, under Mono), so
+            // no file command can run until the value is corrected.
+            bool ok = validate_tbox();
             if (!ok)        // Range error - so hide menubar, raise tbox field
-                System.Windows.Forms.SendKeys.Send("{ESC}");
+                FileToolStripMenuItem.HideDropDown();
 
         }
 
@@ -1097,9 +1098,9 @@ namespace XM500_Configurator
                 {
                     while (cf_comm_data.s32_comm_data_current != cf_comm_data.s32_comm_data_last)
                     {
-                        frm_diagnostic.data_text_box.Text += cf_comm_data.asz_comm_data[cf_comm_data.s32_comm_data_last];
-                        frm_diagnostic.data_text_box.Select(frm_diagnostic.data_text_box.Text.Length, 0);
-                        frm_diagnostic.data_text_box.ScrollToCaret();
+                        // AppendText adds the line and scrolls to it without redrawing the whole
+                        // log, which Mono does for each Text assignment.
+                        frm_diagnostic.data_text_box.AppendText(cf_comm_data.asz_comm_data[cf_comm_data.s32_comm_data_last]);
                         // Wraps at the same slot as the write index in cf_comm_data.save_comm_data.
                         if (cf_comm_data.s32_comm_data_last < (cf_comm_data.s32_comm_data_max_size - 1))
                             cf_comm_data.s32_comm_data_last++;

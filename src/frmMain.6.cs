@@ -417,11 +417,19 @@ namespace XM500_Configurator
 			}
 		}
 
-		private void validate_tbox()
+		private bool validate_tbox()
 		{
 			// Validate(false) validates the focused control even when its AutoValidate setting is
-			// turned off.
-			this.Validate(false);
+			// turned off. Mono's Validate checks nothing and returns true, so a focused number or
+			// list box is also validated here, as Windows does.
+			if (!this.Validate(false))
+				return false;
+			System.ComponentModel.CancelEventArgs ce = new System.ComponentModel.CancelEventArgs();
+			if (ActiveControl is mTextBox)
+				((mTextBox)ActiveControl).mTextBox_Validation(ActiveControl, ce);
+			else if (ActiveControl is mComboBox)
+				((mComboBox)ActiveControl).ComboBox_Validation(ActiveControl, ce);
+			return !ce.Cancel;
 		}
 
 		//+++++++++++++++++++++++++++++++++++
