@@ -39,6 +39,8 @@ namespace XM500_Configurator
             int titleHeight = 0;
             int columnMargin = 5;   // Margin between columns.
             string caption = toolTip4.GetToolTip(e.AssociatedControl);
+            // Mono's Show keeps no text for GetToolTip; the F1 handler also leaves it in Tag.
+            if (String.IsNullOrEmpty(caption)) caption = toolTip4.Tag as string ?? "";
             lines = caption.Split('\n');
             width = 0;
             height = 0;
@@ -182,10 +184,9 @@ namespace XM500_Configurator
             // The sender and parameter tips are shown on menuStrip1, not on the combo box, so that
             // is where the text is checked and hidden.
             if (!String.IsNullOrEmpty(toolTip4.GetToolTip(menuStrip1)))
-            {
                 tip_sound();
-                toolTip4.Hide(menuStrip1);
-            }
+            // Hidden even without a text from GetToolTip, which Mono's Show never keeps.
+            toolTip4.Hide(menuStrip1);
             spnCboxLastHover = null;
             // Clearing the title keeps a later tip from drawing an old heading.
             mToolTip4Title = null;
@@ -199,10 +200,9 @@ namespace XM500_Configurator
         public void senderComboMouseLeave(mComboBox cbox)
         {
             if (!String.IsNullOrEmpty(toolTip4.GetToolTip(menuStrip1)))
-            {
                 tip_sound();
-                toolTip4.Hide(menuStrip1);
-            }
+            // Hidden even without a text from GetToolTip, which Mono's Show never keeps.
+            toolTip4.Hide(menuStrip1);
             senderCboxLastHover = null;
             mToolTip4Title = null;
         }
@@ -214,13 +214,10 @@ namespace XM500_Configurator
 
         public void hwComboMouseLeave(mComboBox cbox)
         {
-            if (!String.IsNullOrEmpty(toolTip3.GetToolTip(cbox)))
-            {
-                toolTip3.Hide(cbox);
-                // The shared title is cleared so the next toolTip3 tip does not inherit this
-                // heading.
-                toolTip3.ToolTipTitle = "";
-            }
+            // Hidden without asking GetToolTip, which Mono's Show never fills. The shared title
+            // is cleared so the next toolTip3 tip does not inherit this heading.
+            toolTip3.Hide(cbox);
+            toolTip3.ToolTipTitle = "";
             hwCboxLastHover = null;
         }
 
@@ -278,6 +275,7 @@ namespace XM500_Configurator
                         mToolTip4Title = temp;
                         // Focus goes back to the combo box after Show so the form keeps getting
                         // the Escape key for this tip.
+                        toolTip4.Tag = temp2;
                         toolTip4.Show(temp2, menuStrip1, 610, -25);
                         spnCboxLastHover.Focus();
                         last_spn_num = spn;
@@ -296,10 +294,9 @@ namespace XM500_Configurator
             else if (e.KeyCode == Keys.Escape && spnCboxLastHover != null)
             {
                 if (!String.IsNullOrEmpty(toolTip4.GetToolTip(menuStrip1)))
-                {
                     tip_sound();
-                    toolTip4.Hide(menuStrip1);
-                }
+                // Hidden even without a text from GetToolTip, which Mono's Show never keeps.
+                toolTip4.Hide(menuStrip1);
                 spnCboxLastHover = null;
                 mToolTip4Title = null;
             }
@@ -311,6 +308,7 @@ namespace XM500_Configurator
                 string sender_str = senderCboxLastHover.Text;
                 getSenderString(sender_str, ref temp, ref temp2);
                 mToolTip4Title = temp;
+                toolTip4.Tag = temp2;
                 toolTip4.Show(temp2, menuStrip1, 610, -25);
                 senderCboxLastHover.Focus();
             }
@@ -318,10 +316,9 @@ namespace XM500_Configurator
             else if (e.KeyCode == Keys.Escape && senderCboxLastHover != null)
             {
                 if (!String.IsNullOrEmpty(toolTip4.GetToolTip(menuStrip1)))
-                {
                     tip_sound();
-                    toolTip4.Hide(menuStrip1);
-                }
+                // Hidden even without a text from GetToolTip, which Mono's Show never keeps.
+                toolTip4.Hide(menuStrip1);
                 senderCboxLastHover = null;
                 mToolTip4Title = null;
             }
@@ -337,6 +334,7 @@ namespace XM500_Configurator
                     string str = "                Prefered Global Source Address" +
                                  " Assignment Reference \n\n";
                     mToolTip4Title = str;
+                    toolTip4.Tag = sa_string;
                     toolTip4.Show(sa_string, menuStrip1, 615, -30);
                 }
             }
@@ -364,8 +362,7 @@ namespace XM500_Configurator
             // Hide ToolTip3
             else if (e.KeyCode == Keys.Escape && checkBoxLastHover != null)
             {
-                if (!String.IsNullOrEmpty(toolTip3.GetToolTip(checkBoxLastHover)))
-                    toolTip3.Hide(checkBoxLastHover);
+                toolTip3.Hide(checkBoxLastHover);
                 checkBoxLastHover = null;
             }
 
@@ -376,11 +373,8 @@ namespace XM500_Configurator
             }
             else if (e.KeyCode == Keys.Escape && hwCboxLastHover != null)
             {
-                if (!String.IsNullOrEmpty(toolTip3.GetToolTip(hwCboxLastHover)))
-                {
-                    toolTip3.Hide(hwCboxLastHover);
-                    toolTip3.ToolTipTitle = "";
-                }
+                toolTip3.Hide(hwCboxLastHover);
+                toolTip3.ToolTipTitle = "";
                 hwCboxLastHover = null;
             }
 

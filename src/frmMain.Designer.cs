@@ -942,6 +942,8 @@ namespace XM500_Configurator
             this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
             this.helpToolStripMenuItem1.Text = "&Help";
             this.helpToolStripMenuItem1.MouseHover += new System.EventHandler(this.helpToolStripMenuItem1_MouseHover);
+            // Mono raises MouseHover on the strip only, never on its items; entering the item marks the hover too.
+            this.helpToolStripMenuItem1.MouseEnter += new System.EventHandler(this.helpToolStripMenuItem1_MouseHover);
             this.helpToolStripMenuItem1.MouseLeave += new System.EventHandler(this.helpToolStripMenuItem1_MouseLeave);
             this.documentationToolStripMenuItem.Name = "documentationToolStripMenuItem";
             this.documentationToolStripMenuItem.Text = "&Documentation";
