@@ -624,7 +624,7 @@ namespace XM500_Configurator
                 analogTabControl.TabPages.Remove(Anlg7TabPage);
                 // The tab title tells the user that page #6 now configures both inputs while the
                 // input #7 page is hidden.
-                Anlg6TabPage.Text = "Analog 6 & 7";
+                Anlg6TabPage.Text = "Analog 6 && 7"; // a tab shows "&&" as "&"; a single "&" marks a mnemonic
 
                 // now reset from the old cfg settings
                 n = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), anIn6ActiveComboBox.Text);

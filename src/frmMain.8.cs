@@ -185,8 +185,9 @@ namespace XM500_Configurator
         {
             int err = SetFormControls(tabPage_Sender);
             // The point count is the only stored state for the sender checkboxes, so "0" means the
-            // sender is off and anything else turns the checkbox on. Setting Checked here raises
-            // the CheckedChanged handlers, which then set which points are enabled and visible.
+            // sender is off and anything else turns the checkbox on. Setting Checked raises
+            // CheckedChanged only when the value changes, so the handlers are also run here to
+            // set which points are enabled and visible.
             if(sndr1_pts.Text != "0") {
                 sender1CheckBox.Checked = true;
             } else {
@@ -197,6 +198,8 @@ namespace XM500_Configurator
             } else {
                 sender2CheckBox.Checked = false;
             }
+            sender1CheckBox_CheckedChanged(sender1CheckBox, EventArgs.Empty);
+            sender2CheckBox_CheckedChanged(sender2CheckBox, EventArgs.Empty);
             // NOTE: These two calls are bogus to accomodate the NOTE
             //       in the "sender1CheckBox_CheckedChanged event handler.
             //       They put the configuration node for the sndr1_pts and 

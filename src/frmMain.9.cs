@@ -592,7 +592,7 @@ namespace XM500_Configurator
                     if (anIn6HwComboBox.Text == "THERMOCOUPLE")
                     {
                         analogTabControl.TabPages.Remove(Anlg7TabPage);
-                        Anlg6TabPage.Text = "Analog 6 & 7";
+                        Anlg6TabPage.Text = "Analog 6 && 7";
                     }
                     break;
                 case 7:
