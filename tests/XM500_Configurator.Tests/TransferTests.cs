@@ -151,8 +151,16 @@ namespace XM500_Configurator.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
-            module.OutputDataReceived += (s, e) => { if (e.Data != null) lock (output) output.Add(e.Data); };
-            module.BeginOutputReadLine();
+            // A thread of its own reads the output: Mono's asynchronous reading stops after some of
+            // the other tests.
+            Thread reader = new Thread(() =>
+            {
+                string line;
+                while ((line = module.StandardOutput.ReadLine()) != null)
+                    lock (output) output.Add(line);
+            });
+            reader.IsBackground = true;
+            reader.Start();
             WaitFor("XM500 stand-in on");
         }
 
