@@ -11,12 +11,18 @@ namespace XM500_Configurator.Properties {
         private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
 
         public Settings() {
+            this.SettingsSaving += this.SettingsSavingEventHandler;
         }
 
         private void SettingChangingEventHandler(object sender, SettingChangingEventArgs e) {
         }
 
         private void SettingsSavingEventHandler(object sender, CancelEventArgs e) {
+            // Mono writes a setting that still holds its default as an empty value, which reads
+            // back as "" for a string; setting each one again has it written with its value.
+            foreach (SettingsProperty property in this.Properties) {
+                this[property.Name] = this[property.Name];
+            }
         }
 
         [DefaultSettingValue("False")]

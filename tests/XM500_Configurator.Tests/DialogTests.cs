@@ -29,6 +29,20 @@ namespace XM500_Configurator.Tests
         }
 
         [Fact]
+        public void PortSettingsKeepTheirDefaultsWhenAnotherSettingIsSaved()
+        {
+            frmMain form = Ui.NewMain();
+            Ui.Get<CheckBox>(form, "TurboSerialCheckBox").Checked = !Settings.Default.b_turbo;
+            form.Dispose();
+
+            // What the next start reads.
+            string saved = File.ReadAllText(Directory.GetFiles(Ui.Home, "user.config", SearchOption.AllDirectories)[0]);
+            Assert.Contains("<value>COM1</value>", saved);
+            Assert.Contains("<value>N81</value>", saved);
+            Settings.Default.Reset();
+        }
+
+        [Fact]
         public void DiagnosticWindowShowsTrafficAndHidesOnClose()
         {
             frmMain form = Ui.NewMain();
