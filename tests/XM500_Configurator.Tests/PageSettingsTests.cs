@@ -16,6 +16,7 @@ namespace XM500_Configurator.Tests
         /// statics they feed are put back afterwards.</summary>
         private static void InMode(bool eng, Action<frmMain> steps)
         {
+            _ = Ui.Home;    // the tests' own profile is set before the settings are first read
             Settings s = Settings.Default;
             bool[] old = { s.b_eng_mode, s.b_turbo, s.b_ignore_user_box, s.b_cfg_enabled };
             s.b_eng_mode = eng;
