@@ -31,8 +31,12 @@ namespace XM500_Configurator.Tests
         [Fact]
         public void PortSettingsKeepTheirDefaultsWhenAnotherSettingIsSaved()
         {
+            // A first start: no saved settings.
+            foreach (string file in Directory.GetFiles(Ui.Home, "user.config", SearchOption.AllDirectories))
+                File.Delete(file);
+            Settings.Default.Reload();
             frmMain form = Ui.NewMain();
-            Ui.Get<CheckBox>(form, "TurboSerialCheckBox").Checked = !Settings.Default.b_turbo;
+            Ui.Get<CheckBox>(form, "TurboSerialCheckBox").Checked = false;
             form.Dispose();
 
             // What the next start reads.
