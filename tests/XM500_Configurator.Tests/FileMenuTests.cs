@@ -17,13 +17,6 @@ namespace XM500_Configurator.Tests
             Application.DoEvents();
         }
 
-        internal static string Stored(frmMain form, string tag, int field)
-        {
-            string data = "";
-            Ui.Get<XmlParser>(form, "myCfg").get(ref data, tag, 1, field);
-            return data;
-        }
-
         /// <summary>Writes a copy of the default configuration with one record's text replaced.</summary>
         internal static string DefaultsWith(string name, string tag, string record)
         {
@@ -97,7 +90,7 @@ namespace XM500_Configurator.Tests
             Assert.Equal("USER", Ui.Get<TextBox>(form, "UserIdTextBox").Text);
             // The form keeps working.
             Type(form, "UserIdTextBox", "TECH");
-            Assert.Equal("TECH", Stored(form, "P3", 3));
+            Assert.Equal("TECH", Ui.Stored(form, "P3", 3));
             form.Dispose();
         }
 

@@ -29,13 +29,6 @@ namespace XM500_Configurator.Tests
             ((ComboBox)combo).SelectedIndex = index;
         }
 
-        private static string Stored(frmMain form, string tag, int field)
-        {
-            string data = "";
-            Ui.Get<XmlParser>(form, "myCfg").get(ref data, tag, 1, field);
-            return data;
-        }
-
         /// <summary>Opens the File menu as a click on it does; true when it stays open.</summary>
         private static bool FileMenuStaysOpen(frmMain form)
         {
@@ -69,13 +62,13 @@ namespace XM500_Configurator.Tests
                 Assert.Equal("tabPage_Mag", main.SelectedTab.Name);
                 Assert.False(FileMenuStaysOpen(form));
                 Assert.Empty(Ui.WithDialogs(() => Ui.Click(form, "saveAsToolStripMenuItem")));
-                Assert.Equal("120", Stored(form, "S38", 6));
+                Assert.Equal("120", Ui.Stored(form, "S38", 6));
 
                 // Corrected in place, the File menu checks the box again and lets Save As through.
                 teeth.Text = "99";
                 Assert.True(FileMenuStaysOpen(form));
                 Assert.Single(Ui.WithDialogs(() => Ui.Click(form, "saveAsToolStripMenuItem")));
-                Assert.Equal("99", Stored(form, "S38", 6));
+                Assert.Equal("99", Ui.Stored(form, "S38", 6));
 
                 // A wheel speed SPN opens the gear ratio, kept with 2 decimals (S39).
                 ComboBox spn = (ComboBox)c("magSpnComboBox");
@@ -86,7 +79,7 @@ namespace XM500_Configurator.Tests
                 Assert.False(teeth.Focus());
                 ratio.Text = "12.5";
                 Assert.True(teeth.Focus());
-                Assert.Equal("1250", Stored(form, "S39", 6));
+                Assert.Equal("1250", Ui.Stored(form, "S39", 6));
             });
         }
 
@@ -106,7 +99,7 @@ namespace XM500_Configurator.Tests
                 Assert.True(cond.Focus());
                 Pick(cond, 1);                              // Input Less Than Setpoint
                 Assert.True(fields[1].Focus());
-                Assert.Equal("9", Stored(form, "S142", 20)); // FALL ALARM DELAY
+                Assert.Equal("9", Ui.Stored(form, "S142", 20)); // FALL ALARM DELAY
 
                 ((Button)fields[4]).PerformClick();
                 ToolTip tip = Ui.Get<ToolTip>(form, "toolTip2");
@@ -123,7 +116,7 @@ namespace XM500_Configurator.Tests
                 Assert.False(c("digIn1DelayTextBox").Enabled);
                 Assert.True(c("digIn1FmiTextBox").Enabled);
                 Assert.True(c("digIn1FmiTextBox").Focus());
-                Assert.Equal("4", Stored(form, "S107", 12)); // SHUTDOWN NO DELAY
+                Assert.Equal("4", Ui.Stored(form, "S107", 12)); // SHUTDOWN NO DELAY
             });
         }
 
@@ -139,25 +132,25 @@ namespace XM500_Configurator.Tests
                 Pick(active, 1);
                 Assert.All(digIn1, f => Assert.True(f.Enabled));
                 Assert.True(digIn1[0].Focus());
-                Assert.Equal("1", Stored(form, "S0", 9));
+                Assert.Equal("1", Ui.Stored(form, "S0", 9));
 
                 Ui.Get<TabControl>(form, "MainTabControl").SelectedTab = Ui.Get<TabPage>(form, "tabPage_DigIOut");
                 Assert.False(c("digOut1NormComboBox").Enabled);
                 Assert.True(c("digOut1ActiveComboBox").Focus());
                 Pick(c("digOut1ActiveComboBox"), 1);
                 Assert.True(c("digOut1NormComboBox").Focus());
-                Assert.Equal("1", Stored(form, "S33", 9));
+                Assert.Equal("1", Ui.Stored(form, "S33", 9));
 
                 CheckBox pgn65352 = (CheckBox)c("digOutCtrlCheckBox");
                 pgn65352.Checked = true;
                 Assert.False(c("shutdownGroupBox").Enabled);
                 Assert.False(c("warningGroupBox").Enabled);
                 Assert.True(c("shutdownOverrideLabel").Visible);
-                Assert.Equal("3", Stored(form, "M11", 6));
+                Assert.Equal("3", Ui.Stored(form, "M11", 6));
                 pgn65352.Checked = false;
                 Assert.True(c("shutdownGroupBox").Enabled);
                 Assert.False(c("shutdownOverrideLabel").Visible);
-                Assert.Equal("0", Stored(form, "M11", 6));
+                Assert.Equal("0", Ui.Stored(form, "M11", 6));
             });
         }
 
@@ -179,7 +172,7 @@ namespace XM500_Configurator.Tests
                 Assert.Equal("Digital Input 2", trigger.Text);
                 Assert.False(rpm.Enabled);
                 Ui.Click(form, "FileToolStripMenuItem");
-                Assert.Equal("2", Stored(form, "S249", 19));
+                Assert.Equal("2", Ui.Stored(form, "S249", 19));
 
                 Pick(active, 0);
                 Assert.False(trigger.Enabled);

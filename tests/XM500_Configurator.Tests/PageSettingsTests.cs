@@ -41,13 +41,6 @@ namespace XM500_Configurator.Tests
             return Ui.Get<T>(form, name);
         }
 
-        private static string Stored(frmMain form, string tag, int field)
-        {
-            string data = "";
-            C<XmlParser>(form, "myCfg").get(ref data, tag, 1, field);
-            return data;
-        }
-
         private static void Page(frmMain form, string page)
         {
             C<TabControl>(form, "MainTabControl").SelectedTab = C<TabPage>(form, page);
@@ -86,10 +79,10 @@ namespace XM500_Configurator.Tests
                 Page(form, "tabPage_EngRunParms");
                 C<ComboBox>(form, "EngRpmActiveComboBox").SelectedIndex = 1;      // USED
                 Assert.True(C<ComboBox>(form, "EngRpmComboBox").Enabled);
-                Assert.Equal("2147483648", Stored(form, "S250", 6));             // 0x80000000
+                Assert.Equal("2147483648", Ui.Stored(form, "S250", 6));             // 0x80000000
                 C<ComboBox>(form, "EngRpmSrcComboBox").SelectedIndex = 1;
                 C<ComboBox>(form, "EngRpmComboBox").SelectedIndex = 5;            // 600 rpm
-                Assert.Equal("3388997632", Stored(form, "S250", 6));             // 0xCA000000
+                Assert.Equal("3388997632", Ui.Stored(form, "S250", 6));             // 0xCA000000
 
                 // A digital input with a fault offers its RPM box, which sets bit 15.
                 mCheckBox dig1 = C<mCheckBox>(form, "RPM_CheckBox15");
@@ -100,7 +93,7 @@ namespace XM500_Configurator.Tests
                 Page(form, "tabPage_EngRunParms");
                 Assert.True(dig1.Visible && dig1.Enabled);
                 Click(form, "RPM_CheckBox15");
-                Assert.Equal("3389014016", Stored(form, "S250", 6));             // 0xCA004000
+                Assert.Equal("3389014016", Ui.Stored(form, "S250", 6));             // 0xCA004000
 
                 // With DO2 used, the override box sets bit 30 and renames the DO2 page.
                 Page(form, "tabPage_DigIOut");
@@ -110,13 +103,13 @@ namespace XM500_Configurator.Tests
                 Assert.True(over.Visible && over.Enabled);
                 Click(form, "engRunOverrideCheckBox");
                 Assert.Equal(" Eng Running Output", C<TabPage>(form, "digOut2TabPage").Text);
-                Assert.Equal("3925884928", Stored(form, "S250", 6));             // 0xEA004000
+                Assert.Equal("3925884928", Ui.Stored(form, "S250", 6));             // 0xEA004000
 
                 // Detection UNUSED hides the boxes, clears the override and its own bit.
                 C<ComboBox>(form, "EngRpmActiveComboBox").SelectedIndex = 0;
                 Assert.False(dig1.Visible || over.Checked);
                 Assert.Equal(" Warning Output ", C<TabPage>(form, "digOut2TabPage").Text);
-                Assert.Equal("1241530368", Stored(form, "S250", 6));             // 0x4A004000
+                Assert.Equal("1241530368", Ui.Stored(form, "S250", 6));             // 0x4A004000
             });
         }
 
@@ -134,7 +127,7 @@ namespace XM500_Configurator.Tests
                 Assert.Equal(5, C<ComboBox>(form, "EngRpmComboBox").SelectedIndex);
                 Assert.True(C<CheckBox>(form, "RPM_CheckBox15").Checked);
                 Assert.False(C<CheckBox>(form, "engRunOverrideCheckBox").Checked);
-                Assert.Equal("3389014016", Stored(form, "S250", 6));
+                Assert.Equal("3389014016", Ui.Stored(form, "S250", 6));
                 Assert.False(C<XmlParser>(form, "myCfg").data_changed());
             });
         }
@@ -151,17 +144,17 @@ namespace XM500_Configurator.Tests
                 // User id: 17 characters are refused with a tip, 16 or fewer are stored with their length.
                 Type(form, "UserIdTextBox", "ABCDEFGHIJKLMNOPQ", "UserVerTextBox");
                 Assert.Equal("Max string length is 16 characters.", Tip(form, "toolTip1").Text);
-                Assert.Equal("USER", Stored(form, "P3", 3));
+                Assert.Equal("USER", Ui.Stored(form, "P3", 3));
                 Type(form, "UserIdTextBox", "TECH01", "UserVerTextBox");
-                Assert.Equal("TECH01", Stored(form, "P3", 3));
-                Assert.Equal("6", Stored(form, "P3", 4));
+                Assert.Equal("TECH01", Ui.Stored(form, "P3", 3));
+                Assert.Equal("6", Ui.Stored(form, "P3", 4));
 
                 // Base config is editable only while its option is checked.
                 Assert.False(C<Control>(form, "BaseCfgNumTextBox").Enabled);
                 Click(form, "enableCfgcheckBox");
                 Assert.True(Settings.Default.b_cfg_enabled);
                 Type(form, "BaseCfgNumTextBox", "1234", "BaseCfgVerTextBox");
-                Assert.Equal("1234", Stored(form, "P1", 6));
+                Assert.Equal("1234", Ui.Stored(form, "P1", 6));
 
                 // A static address goes up to 254; without one, 255 is stored.
                 Click(form, "staticAddrCheckBox");
@@ -169,19 +162,19 @@ namespace XM500_Configurator.Tests
                 Assert.True(C<Control>(form, "sourceAddrTextBox").Focused);
                 Assert.Equal("(Value must be 0 to 254)  ", Tip(form, "toolTip1").Text);
                 Type(form, "sourceAddrTextBox", "42", "UserIdTextBox");
-                Assert.Equal("42", Stored(form, "M10", 6));
+                Assert.Equal("42", Ui.Stored(form, "M10", 6));
                 Click(form, "staticAddrCheckBox");
-                Assert.Equal("255", Stored(form, "M10", 6));
+                Assert.Equal("255", Ui.Stored(form, "M10", 6));
 
                 C<ComboBox>(form, "PressUnitComboBox").Focus();
                 C<ComboBox>(form, "PressUnitComboBox").SelectedIndex = 1;
                 C<Control>(form, "UserIdTextBox").Focus();
                 Assert.Equal("METRIC (KPA)", C<ComboBox>(form, "PressUnitComboBox").Text);
-                Assert.Equal("1", Stored(form, "M3", 9));
+                Assert.Equal("1", Ui.Stored(form, "M3", 9));
                 C<ComboBox>(form, "prop_gaugeRateComboBox").SelectedIndex = 3;
-                Assert.Equal("500", Stored(form, "M12", 6));
+                Assert.Equal("500", Ui.Stored(form, "M12", 6));
                 Click(form, "badSenderCheckBox");
-                Assert.Equal("1", Stored(form, "M5", 9));                         // YES
+                Assert.Equal("1", Ui.Stored(form, "M5", 9));                         // YES
 
                 CheckBox turbo = C<CheckBox>(form, "TurboSerialCheckBox");
                 Click(form, "TurboSerialCheckBox");

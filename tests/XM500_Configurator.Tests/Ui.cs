@@ -53,6 +53,14 @@ namespace XM500_Configurator.Tests
             return m.Invoke(owner, args);
         }
 
+        /// <summary>One field of a record in the form's configuration.</summary>
+        public static string Stored(frmMain form, string tag, int field)
+        {
+            string data = "";
+            Get<XmlParser>(form, "myCfg").get(ref data, tag, 1, field);
+            return data;
+        }
+
         public static void Click(object owner, string menuItem)
         {
             Get<ToolStripItem>(owner, menuItem).PerformClick();
