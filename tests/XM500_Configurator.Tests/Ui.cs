@@ -100,6 +100,10 @@ namespace XM500_Configurator.Tests
                     dialog.Close();
             };
             timer.Start();
+            // Closing the main window (Application.Exit) leaves quits queued, and one would end the
+            // next modal loop at once. Each DoEvents takes one of them off the queue.
+            for (int i = 0; i < 3; i++)
+                Application.DoEvents();
             try
             {
                 action();
