@@ -918,7 +918,7 @@ namespace XM500_Configurator
             this.openAppToolStripMenuItem.Text = "&Open Application File...";
             this.openAppToolStripMenuItem.Click += new System.EventHandler(this.openAppToolStripMenuItem_Click);
             this.setAppToDefaultToolStripMenuItem.Name = "setAppToDefaultToolStripMenuItem";
-            this.setAppToDefaultToolStripMenuItem.Text = "Set Application to &Default";
+            this.setAppToDefaultToolStripMenuItem.Text = "Se&t Application to Default";
             this.setAppToDefaultToolStripMenuItem.Click += new System.EventHandler(this.setAppToDefaultToolStripMenuItem_Click);
             this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
             this.exitToolStripMenuItem.Text = "E&xit";
@@ -1764,6 +1764,7 @@ namespace XM500_Configurator
             this.analogTabControl.Name = "analogTabControl";
             this.analogTabControl.Deselecting += new System.Windows.Forms.TabControlCancelEventHandler(this.analogTabControl_Deselecting);
             this.analogTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.analogTabControl_Selecting);
+            this.analogTabControl.SelectedIndexChanged += new System.EventHandler(this.MainTabControl_SelectedIndexChanged);
             // Anlg0TabPage
             this.Anlg0TabPage.Controls.Add(this.anIn0ParmGroupBox);
             this.Anlg0TabPage.Controls.Add(this.an0Flt1GroupBox);

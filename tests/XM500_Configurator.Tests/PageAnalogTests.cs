@@ -90,12 +90,13 @@ namespace XM500_Configurator.Tests
                 Assert.False(Leave(sender));
                 Assert.Equal(sender.Text, Stored(form, sender));
 
-                // The units chosen on Settings show on the analog page when it is shown again.
+                // The units chosen on Settings show on the analog sub-tab selected after them.
+                Show(form, "tabPage_AnIn", "Anlg0TabPage");
                 Show(form, "tabPage_Settings");
                 mComboBox press = C<mComboBox>(form, "PressUnitComboBox");
                 Pick(press, "METRIC");
                 Assert.False(Leave(press));
-                Show(form, "tabPage_AnIn");
+                Show(form, "tabPage_AnIn", "Anlg1TabPage");
                 Assert.Equal("Max Val (kPa)", C<Label>(form, "an1MaxValLabel").Text);
                 Assert.Equal("Setpoint (kPa)", C<Label>(form, "an1Flt1StPtLabel").Text);
 
