@@ -80,7 +80,7 @@ namespace XM500_Configurator
                     ttl = ttl +	"     VDO 400 TEMPERATURE\n";
                     msg = msg +	"	 OHMS 		VAL (F)		VAL (C)\n";
                     msg = msg +	"	 14.5 		400   		204.44\n";
-                    msg = msg +	"	 18   		370   		190.55\n";
+                    msg = msg +	"	 18   		375   		190.55\n";
                     msg = msg +	"	 23   		350   		176.66\n";
                     msg = msg +	"	 30.5 		325   		162.77\n";
                     msg = msg +	"	 41   		300   		148.88\n";
@@ -147,8 +147,8 @@ namespace XM500_Configurator
                     msg = msg +	"	 138  		100    		689.48 \n";
                     msg = msg +	"	 149  		110    		758.42 \n";
                     msg = msg +	"	 160  		120    		827.37 \n";
-                    msg = msg +	"	 178  		140    		896.32 \n";
-                    msg = msg +	"	 189.5		150    		965.27   ";
+                    msg = msg +	"	 178  		140    		965.27 \n";
+                    msg = msg +	"	 189.5		150    		1034.21  ";
                     break;
                 case "VDO 400 PRESS":
                     ttl = ttl +	"     VDO 400 PRESSURE\n";
@@ -197,7 +197,7 @@ namespace XM500_Configurator
                     msg = msg +	"	   1594  	 86   		 30.00 \n";
                     msg = msg +	"	   3127  	 60   		 15.55 \n";
                     msg = msg +	"	   7833.7	 30   		 -1.11 \n";
-                    msg = msg +	"	   14425 	  5   		-17.75  ";
+                    msg = msg +	"	   14425 	  5   		-15.00  ";
                     break;
                 case "MURPHY 30 PRESS":
                     ttl = ttl +	"     MURPHY 30 PRESSURE\n";
@@ -209,7 +209,7 @@ namespace XM500_Configurator
                     msg = msg +	"	   91   	15     		103.42\n";
                     msg = msg +	"	   120  	20     		137.90\n";
                     msg = msg +	"	   146.5	25     		172.37\n";
-                    msg = msg +	"	   180  	30     		206.54  ";
+                    msg = msg +	"	   180  	30     		206.84  ";
                     break;
                 case "YANMAR 114 PRESS":
                     ttl = ttl +	"     YANMAR 114 PRESSURE\n";

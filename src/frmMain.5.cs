@@ -151,7 +151,8 @@ namespace XM500_Configurator
             bool quit_ok;
 
             quit_ok = exit_application();
-            ff.Dispose();
+            if (quit_ok)
+                ff.Dispose();
             // On an ordinary close, exit_application has already set exit_in_progress. The nested
             // Close/Exit calls then re-enter this handler without asking again.
             if (!quit_ok)               // not OK to quit
@@ -481,7 +482,7 @@ namespace XM500_Configurator
         /// </summary>
         private void saveFileDialog1_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            myCfg.save(saveFileDialog1.FileName);       //writes to a file 
+            e.Cancel = !myCfg.save(saveFileDialog1.FileName);       //writes to a file; on failure the dialog stays open
         }
         private void saveConfigToolStripMenuItem_Click(object sender, EventArgs e)
         {

@@ -108,7 +108,7 @@ namespace XM500_Configurator
 					myCfg.put(tb, myCfg.node(tb), 1, 6);
 				}
 			}
-			catch (FormatException)
+			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
 			{
 				tb_range_err = false;
 				if (type_int)

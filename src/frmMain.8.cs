@@ -43,14 +43,16 @@ namespace XM500_Configurator
         }
         /// <summary>
         /// Only a wheel-based speed SPN uses the ratio and tire diameter, so both boxes are enabled
-        /// only for that type. Rpm and the other unit types leave them disabled, and rpm also
-        /// relabels the setpoints.
+        /// only for that type. Rpm and the other unit types leave them disabled; rpm also relabels
+        /// the setpoints, which the other types show without a unit.
         /// </summary>
         private void magUpdateUnitLabels()
         {
             frmEnum.eSpnUnitType type;
             Boolean speedOutput = false;
             magTireDiaLabel.Text = "Tire Dia (in)";
+            magSetPtLabel_1.Text = "Setpoint";
+            magSetPtLabel_2.Text = "Setpoint";
             if (magActiveComboBox.Text == "USED") {
                 type = myCfg.getSpnUnitType(magSpnComboBox.Text);
                 switch(type) {

@@ -103,9 +103,9 @@ namespace XM500_Configurator
                 return;
             }
 			int iS = SelectedText.Length;
-			// When the whole text is selected, it is cleared first so the new key replaces it and
-			// the length and decimal checks see an empty box.
-			if((iS > 0) && (iS == Text.Length))
+			// When the whole text is selected and the key can be entered, it is cleared first so the
+			// new key replaces it and the length and decimal checks see an empty box.
+			if((iS > 0) && (iS == Text.Length) && (Char.IsDigit(e.KeyChar) || (e.KeyChar == '-') || ((e.KeyChar == '.') && (iDecPlaces > 0))))
 			{
 				Text = "";
 			}
@@ -145,7 +145,7 @@ namespace XM500_Configurator
 					return;
 				}
 				iL = Text.IndexOf(".");
-				if((iL > 0) && (iL < (Text.Length - iDecPlaces)))
+				if((iL >= 0) && (iL < (Text.Length - iDecPlaces)))
 				{
 					e.Handled = true;
 					base.OnKeyPress(e);

@@ -74,6 +74,15 @@ namespace XM500_Configurator.Tests
             Assert.Empty(Ui.WithDialogs(() => Ui.Click(form, "loadToolStripMenuItem"), Ui.FileName(file)).FindAll(s => !s.StartsWith("Select")));
             Assert.Equal("TECH2", Ui.Get<TextBox>(form, "UserIdTextBox").Text);
             Assert.EndsWith("site.xml", form.Text);
+
+            // Save As where the file cannot be written keeps its dialog open; cancelled, the
+            // window still names the file that was saved.
+            Form dialog = null;
+            var seen = Ui.WithDialogs(() => Ui.Click(form, "saveAsToolStripMenuItem"),
+                d => { dialog = d; d.BeginInvoke((MethodInvoker)(() => Ui.FileName("/sys/moved.xml")(d))); },
+                d => { d.Close(); dialog.DialogResult = DialogResult.Cancel; });
+            Assert.Contains(seen, s => s.Contains("Can't save file"));
+            Assert.EndsWith("site.xml", form.Text);
             form.Dispose();
         }
 

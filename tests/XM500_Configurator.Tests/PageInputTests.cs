@@ -80,6 +80,15 @@ namespace XM500_Configurator.Tests
                 ratio.Text = "12.5";
                 Assert.True(teeth.Focus());
                 Assert.Equal("1250", Ui.Stored(form, "S39", 6));
+
+                // A whole number beyond an int is refused like any out-of-range value.
+                teeth.Text = "99999999999";
+                Assert.False(ratio.Focus());
+                teeth.Text = "99";
+                // A refused key leaves a fully selected value as it was.
+                ((TextBox)teeth).SelectAll();
+                Ui.Call(teeth, "OnKeyPress", new KeyPressEventArgs('x'));
+                Assert.Equal("99", teeth.Text);
             });
         }
 
