@@ -151,8 +151,6 @@ namespace XM500_Configurator
             bool quit_ok;
 
             quit_ok = exit_application();
-            if (quit_ok)
-                ff.Dispose();
             // On an ordinary close, exit_application has already set exit_in_progress. The nested
             // Close/Exit calls then re-enter this handler without asking again.
             if (!quit_ok)               // not OK to quit
@@ -160,6 +158,8 @@ namespace XM500_Configurator
                 e.Cancel = true;
                 save_file();
             }
+            else
+                ff.Dispose();
         }
         /// <summary>
         /// Returns true when it is fine to quit, either because nothing changed or because the user
