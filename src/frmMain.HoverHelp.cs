@@ -65,13 +65,13 @@ namespace XM500_Configurator
                             rowHeight[i] = sizef.Height;
                     }
                 }
-                // spn_flow_rate is added as extra width next to one columnMargin per column; the
+                // 10 pixels are added as extra width next to one columnMargin per column; the
                 // title width below uses the same terms so the two can be compared.
-                width = (int)columnWidth.Sum() + spn_flow_rate + columnMargin * columnWidth.Length;
+                width = (int)columnWidth.Sum() + 10 + columnMargin * columnWidth.Length;
                 if (mToolTip4Title != null)
                 {
                     SizeF titleSize = g.MeasureString(mToolTip4Title, thisFont);
-                    titleWidth = (int)titleSize.Width + spn_flow_rate + columnMargin * columnWidth.Length;
+                    titleWidth = (int)titleSize.Width + 10 + columnMargin * columnWidth.Length;
                 }
                 // A title wider than the table widens the whole tooltip so the title is not
                 // clipped.

@@ -442,7 +442,7 @@ namespace XM500_Configurator
             // stored word cannot write the same bits back again half-built.
             if (!init_form_flag)
             {
-                UInt32 engRunningVal = System.Convert.ToUInt32(this.engRunningDataTextBox.Text, spn_flow_rate);
+                UInt32 engRunningVal = System.Convert.ToUInt32(this.engRunningDataTextBox.Text, 10);
                 if (on_off)
                 {
                     // The shift is done on a signed int before the cast; for bit 32, 1 << 31 is
@@ -522,7 +522,7 @@ namespace XM500_Configurator
                 tbox.Text = "0";
             }
 
-            UInt32 val0 = System.Convert.ToUInt32(tbox.Text, spn_flow_rate);
+            UInt32 val0 = System.Convert.ToUInt32(tbox.Text, 10);
             // Walks from bit 31 down, so the "used" state in bit 31 is applied first and enables
             // or disables the dependent controls before the lower bits set their own values.
             for (short i = 31; i >= 0; i--)
@@ -634,8 +634,7 @@ namespace XM500_Configurator
         {
             if (engRunningDataTextBox.Text != "")
             {
-                // The text is read as plain decimal here, while the load and update paths use
-                // spn_flow_rate as the number base.
+                // The text is read as plain decimal here, as the load and update paths read it.
                 EngRunDbgLabel.Text = "0x" + System.Convert.ToUInt32(engRunningDataTextBox.Text).ToString("X8");
             }
         }
