@@ -799,12 +799,12 @@ namespace XM500_Configurator
                     spn_flag = isSpn(data);
 
                     bool isFault = isDigFlt(data);
-                    bool line249 = false;
+                    bool isHrMeter = false;
                     bool isUnits = false;
 
                     if (Node == "S249")
                     {
-                        line249 = true;
+                        isHrMeter = true;
                     }
 
                     if ((Node == "M2") || (Node == "M3") || (Node == "M4"))
@@ -839,7 +839,7 @@ namespace XM500_Configurator
                                 mArray[k] = publicDesc;
                                 publicDesc = "";
                             }
-                            else if (line249 == true)
+                            else if (isHrMeter == true)
                             {
                                 publicDesc = line;
                                 translateHrMeterDesc(ref publicDesc);
@@ -1021,8 +1021,7 @@ namespace XM500_Configurator
                 }
 
                 int count = 0;
-                int count2 = 0;
-                string x = "";
+                int itemIndex = 0;
 
                 int start = ARRAY_START;
                 int end = start + array_size;
@@ -1033,13 +1032,12 @@ namespace XM500_Configurator
                     {
                         if (line == publicDesc)
                         {
-                            x = Convert.ToString(count2);
                             // put counts fields from 1, so end (7 + count) addresses the index
                             // field directly.
-                            retVal = put(x, Node, INSTANCE_1, end);
+                            retVal = put(Convert.ToString(itemIndex), Node, INSTANCE_1, end);
                             break;
                         }
-                        count2++;
+                        itemIndex++;
                     }
                 }
             }

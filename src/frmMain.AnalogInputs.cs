@@ -83,11 +83,11 @@ namespace XM500_Configurator
             ref mCheckBox run_chk_box)
         {
 
-            bool display_delay = true;			//What's been passed in
+            bool b_set_run_chk_box = true;
             // The run check box is changed only for inputs other than the mag and input 0 faults,
             // as worked out from the control's name. Renaming those combos changes this behaviour.
             if ((cboxType.Name.ToString().Contains("magFault")) || (cboxType.Name.ToString().Contains("anIn0Fault")))
-                display_delay = false;
+                b_set_run_chk_box = false;
 
             // Any index outside 1 to 4 is treated the same as NONE, so every field is disabled.
             switch (cboxType.SelectedIndex)
@@ -101,7 +101,7 @@ namespace XM500_Configurator
                     tboxDelay.Enabled = false;
                     tboxFMI.Enabled = false;
                     btnFmiHelp.Enabled = false;
-                    if (display_delay == true)
+                    if (b_set_run_chk_box == true)
                     {
                         run_chk_box.Enabled = false;
                     }
@@ -116,7 +116,7 @@ namespace XM500_Configurator
                     tboxDelay.Enabled = false;
                     tboxFMI.Enabled = true;
                     btnFmiHelp.Enabled = true;
-                    if (display_delay == true)
+                    if (b_set_run_chk_box == true)
                     {
                         run_chk_box.Enabled = true;
                     }
@@ -131,7 +131,7 @@ namespace XM500_Configurator
                     tboxDelay.Enabled = true;
                     tboxFMI.Enabled = true;
                     btnFmiHelp.Enabled = true;
-                    if (display_delay == true)
+                    if (b_set_run_chk_box == true)
                     {
                         run_chk_box.Enabled = true;
                     }
@@ -172,14 +172,14 @@ namespace XM500_Configurator
                 {
 
                     //Force the 7th to be used and 
-                    int flgs = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), "USED");
+                    int err = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), "USED");
                     //Force the 7th to be a Thermocouple
-                    flgs |= myCfg.put_array_selected(myCfg.node(anIn7HwComboBox), "THERMOCOUPLE");
+                    err |= myCfg.put_array_selected(myCfg.node(anIn7HwComboBox), "THERMOCOUPLE");
                     //Force its sender to be that of the 6th
                     myCfg.get_array(out obj, myCfg.node(anIn6SenderComboBox), ref s, out flg);
-                    flgs |= myCfg.put_array_selected(myCfg.node(anIn7SenderComboBox), s);
+                    err |= myCfg.put_array_selected(myCfg.node(anIn7SenderComboBox), s);
                     //CS-954 Force the SPN to None
-                    flgs |= myCfg.put_array_selected(myCfg.node(anIn7SpnComboBox), "NONE");
+                    err |= myCfg.put_array_selected(myCfg.node(anIn7SpnComboBox), "NONE");
                 }
             }
 

@@ -594,7 +594,7 @@ namespace XM500_Configurator
         // defaulting values are not lost!
         private void processAnlg7Thermocouple(bool init_flag, bool b_unused_selected)
         {
-            int n;
+            int err;
 
             // Thermocouple branch: runs only while input #6 hardware reads THERMOCOUPLE and the
             // caller is not reporting a move to UNUSED. It asks for confirmation outside form
@@ -627,14 +627,14 @@ namespace XM500_Configurator
                 Anlg6TabPage.Text = "Analog 6 && 7"; // a tab shows "&&" as "&"; a single "&" marks a mnemonic
 
                 // now reset from the old cfg settings
-                n = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), anIn6ActiveComboBox.Text);
-                // Each put_array_selected result is OR-combined into n so that one non-zero result
+                err = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), anIn6ActiveComboBox.Text);
+                // Each put_array_selected result is OR-combined into err so that one non-zero result
                 // is kept across the four writes.
-                n |= myCfg.put_array_selected(myCfg.node(anIn7HwComboBox), anIn6HwComboBox.Text);
-                n |= myCfg.put_array_selected(myCfg.node(anIn7SenderComboBox), anIn6SenderComboBox.Text);
+                err |= myCfg.put_array_selected(myCfg.node(anIn7HwComboBox), anIn6HwComboBox.Text);
+                err |= myCfg.put_array_selected(myCfg.node(anIn7SenderComboBox), anIn6SenderComboBox.Text);
                 // The input #7 span is forced to NONE in the stored configuration while the pair
                 // is a thermocouple.
-                n |= myCfg.put_array_selected(myCfg.node(anIn7SpnComboBox), "NONE");
+                err |= myCfg.put_array_selected(myCfg.node(anIn7SpnComboBox), "NONE");
 
                 // Copy the enabled state first, so a greyed input #6 selector also leaves the
                 // hidden input #7 selector greyed.
@@ -667,9 +667,9 @@ namespace XM500_Configurator
 
                     // Input #7 is returned to UNUSED with SENDER hardware and a fixed default
                     // sender, both in the stored configuration and on screen.
-                    n = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), "UNUSED");
-                    n |= myCfg.put_array_selected(myCfg.node(anIn7HwComboBox), "SENDER");
-                    n |= myCfg.put_array_selected(myCfg.node(anIn7SenderComboBox), "ZALDAREN 100 PRESS");
+                    err = myCfg.put_array_selected(myCfg.node(anIn7ActiveComboBox), "UNUSED");
+                    err |= myCfg.put_array_selected(myCfg.node(anIn7HwComboBox), "SENDER");
+                    err |= myCfg.put_array_selected(myCfg.node(anIn7SenderComboBox), "ZALDAREN 100 PRESS");
 
                     anIn7ActiveComboBox.Text = "UNUSED";
                     anIn7HwComboBox.Text = "SENDER";

@@ -61,7 +61,7 @@ namespace XM500_Configurator
 
             toolTip1.ToolTipTitle = "Invalid Input";
             // Set any Text field errors to be Bold Red
-            ff = new Font(this.Font, FontStyle.Bold);
+            boldFont = new Font(this.Font, FontStyle.Bold);
         }
 
         private void Form1_CreateOrSetAppData()
@@ -159,7 +159,7 @@ namespace XM500_Configurator
                 save_file();
             }
             else
-                ff.Dispose();
+                boldFont.Dispose();
         }
         /// <summary>
         /// Returns true when it is fine to quit, either because nothing changed or because the user

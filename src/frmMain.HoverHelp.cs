@@ -255,8 +255,8 @@ namespace XM500_Configurator
         // Key press events
         private void frmMain_KeyDown(object sender, KeyEventArgs e)
         {
-            string temp = "";
-            string temp2 = "";
+            string tip_title = "";
+            string tip_text = "";
             int spn = -1;
 
             // Show ToolTip4
@@ -271,12 +271,12 @@ namespace XM500_Configurator
                     spn = Convert.ToInt32(res);
                     if (spn > -1)
                     {
-                        getSpnString(spn, ref temp, ref temp2);
-                        mToolTip4Title = temp;
+                        getSpnString(spn, ref tip_title, ref tip_text);
+                        mToolTip4Title = tip_title;
                         // Focus goes back to the combo box after Show so the form keeps getting
                         // the Escape key for this tip.
-                        toolTip4.Tag = temp2;
-                        toolTip4.Show(temp2, menuStrip1, 610, -25);
+                        toolTip4.Tag = tip_text;
+                        toolTip4.Show(tip_text, menuStrip1, 610, -25);
                         spnCboxLastHover.Focus();
                         last_spn_num = spn;
                     }
@@ -306,10 +306,10 @@ namespace XM500_Configurator
             else if (e.KeyCode == Keys.F1 && senderCboxLastHover != null)
             {
                 string sender_str = senderCboxLastHover.Text;
-                getSenderString(sender_str, ref temp, ref temp2);
-                mToolTip4Title = temp;
-                toolTip4.Tag = temp2;
-                toolTip4.Show(temp2, menuStrip1, 610, -25);
+                getSenderString(sender_str, ref tip_title, ref tip_text);
+                mToolTip4Title = tip_title;
+                toolTip4.Tag = tip_text;
+                toolTip4.Show(tip_text, menuStrip1, 610, -25);
                 senderCboxLastHover.Focus();
             }
             // Hide ToolTip4
@@ -331,9 +331,8 @@ namespace XM500_Configurator
                 {
                     // The leading spaces move the title to the right inside the wide reference
                     // table.
-                    string str = "                Prefered Global Source Address" +
-                                 " Assignment Reference \n\n";
-                    mToolTip4Title = str;
+                    mToolTip4Title = "                Prefered Global Source Address" +
+                                     " Assignment Reference \n\n";
                     toolTip4.Tag = sa_string;
                     toolTip4.Show(sa_string, menuStrip1, 615, -30);
                 }

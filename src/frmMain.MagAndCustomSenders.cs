@@ -283,7 +283,7 @@ namespace XM500_Configurator
         {
             if (disposing && components != null) {
                 components.Dispose();
-                ff.Dispose();
+                boldFont.Dispose();
             }
             base.Dispose(disposing);
         }

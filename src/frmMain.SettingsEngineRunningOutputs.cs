@@ -522,12 +522,12 @@ namespace XM500_Configurator
                 tbox.Text = "0";
             }
 
-            UInt32 val0 = System.Convert.ToUInt32(tbox.Text, 10);
+            UInt32 engRunningVal = System.Convert.ToUInt32(tbox.Text, 10);
             // Walks from bit 31 down, so the "used" state in bit 31 is applied first and enables
             // or disables the dependent controls before the lower bits set their own values.
             for (short i = 31; i >= 0; i--)
             {
-                var b_on = (val0 & (1 << i)) != 0 ? true : false;
+                var b_on = (engRunningVal & (1 << i)) != 0 ? true : false;
 
                 switch (i)
                 {
@@ -627,7 +627,7 @@ namespace XM500_Configurator
             // Positions 25 to 28 hold a 4-bit index for EngRpmComboBox, matching bit numbers 26 to
             // 29 written one by one in EngRpmComboBox_SelectedIndexChanged. Example: 0x0A000000
             // masked and shifted right by 25 gives index 5.
-            EngRpmComboBox.SelectedIndex = ((int)val0 & 0x1e000000) >> 25;
+            EngRpmComboBox.SelectedIndex = ((int)engRunningVal & 0x1e000000) >> 25;
         }
 
         private void engRunningDataTextBox_TextChanged(object sender, EventArgs e)

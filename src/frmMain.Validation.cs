@@ -435,7 +435,7 @@ namespace XM500_Configurator
 		//+++++++++++++++++++++++++++++++++++
 		public bool validate_tbox(System.Windows.Forms.TextBox tbox)
 		{
-			bool err = false;
+			bool stored = false;
 			int limit = 0;
 
 			if (tbox.Name.ToString() == "UserIdTextBox")
@@ -469,10 +469,10 @@ namespace XM500_Configurator
 				tb_range_err = false;
 				// This overload returns true when the text is valid and stored, the opposite of
 				// the mTextBox overload, which returns true on error.
-				err = true;
+				stored = true;
 			}
 
-			return err;
+			return stored;
 		}
 
 		//+++++++++++++++++++++++++++++++++++
@@ -480,9 +480,9 @@ namespace XM500_Configurator
 		public bool validate_cbox(mComboBox cbox)
 		{
 			bool err = false;	// Assume no error
-			int index = 0;
+			int ret_val = 0;
 			string FM_value = "";
-			bool update_XML = true;
+			bool b_handled = true;
 
 			switch (cbox.id)
 			{
@@ -493,118 +493,118 @@ namespace XM500_Configurator
 					// The last argument is true when the condition combo box is hidden. Either
 					// combo box of a pair writes the type and condition together, so both stay
 					// consistent.
-					index = myCfg.PutFaultTypeXml(ref magFault1TypeComboBox, ref magFault1CondComboBox, !magFault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref magFault1TypeComboBox, ref magFault1CondComboBox, !magFault1CondComboBox.Visible);
 					break;
 
 				// Main Fault 2 Tab	(numeric || combo)
 				case frmEnum.eId.e_magFault2TypeComboBox:
 				case frmEnum.eId.e_magFault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref magFault2TypeComboBox, ref magFault2CondComboBox, !magFault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref magFault2TypeComboBox, ref magFault2CondComboBox, !magFault2CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn0Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn0Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn0Fault1TypeComboBox, ref anIn0Fault1CondComboBox, !anIn0Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn0Fault1TypeComboBox, ref anIn0Fault1CondComboBox, !anIn0Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn0Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn0Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn0Fault2TypeComboBox, ref anIn0Fault2CondComboBox, !anIn0Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn0Fault2TypeComboBox, ref anIn0Fault2CondComboBox, !anIn0Fault2CondComboBox.Visible);
 					break;
 
 				// Odd_Faults
 				// SPN 1 Tab	(numeric || combo)
 				case frmEnum.eId.e_anIn1Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn1Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn1Fault1TypeComboBox, ref anIn1Fault1CondComboBox, !anIn1Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn1Fault1TypeComboBox, ref anIn1Fault1CondComboBox, !anIn1Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn1Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn1Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn1Fault2TypeComboBox, ref anIn1Fault2CondComboBox, !anIn1Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn1Fault2TypeComboBox, ref anIn1Fault2CondComboBox, !anIn1Fault2CondComboBox.Visible);
 					break;
 
 				// SPN 2 Tab	(numeric || combo)
 				case frmEnum.eId.e_anIn2Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn2Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn2Fault1TypeComboBox, ref anIn2Fault1CondComboBox, !anIn2Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn2Fault1TypeComboBox, ref anIn2Fault1CondComboBox, !anIn2Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn2Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn2Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn2Fault2TypeComboBox, ref anIn2Fault2CondComboBox, !anIn2Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn2Fault2TypeComboBox, ref anIn2Fault2CondComboBox, !anIn2Fault2CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn3Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn3Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn3Fault1TypeComboBox, ref anIn3Fault1CondComboBox, !anIn3Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn3Fault1TypeComboBox, ref anIn3Fault1CondComboBox, !anIn3Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn3Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn3Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn3Fault2TypeComboBox, ref anIn3Fault2CondComboBox, !anIn3Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn3Fault2TypeComboBox, ref anIn3Fault2CondComboBox, !anIn3Fault2CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn4Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn4Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn4Fault1TypeComboBox, ref anIn4Fault1CondComboBox, !anIn4Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn4Fault1TypeComboBox, ref anIn4Fault1CondComboBox, !anIn4Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn4Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn4Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn4Fault2TypeComboBox, ref anIn4Fault2CondComboBox, !anIn4Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn4Fault2TypeComboBox, ref anIn4Fault2CondComboBox, !anIn4Fault2CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn5Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn5Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn5Fault1TypeComboBox, ref anIn5Fault1CondComboBox, !anIn5Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn5Fault1TypeComboBox, ref anIn5Fault1CondComboBox, !anIn5Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn5Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn5Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn5Fault2TypeComboBox, ref anIn5Fault2CondComboBox, !anIn5Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn5Fault2TypeComboBox, ref anIn5Fault2CondComboBox, !anIn5Fault2CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn6Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn6Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn6Fault1TypeComboBox, ref anIn6Fault1CondComboBox, !anIn6Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn6Fault1TypeComboBox, ref anIn6Fault1CondComboBox, !anIn6Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn6Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn6Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn6Fault2TypeComboBox, ref anIn6Fault2CondComboBox, !anIn6Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn6Fault2TypeComboBox, ref anIn6Fault2CondComboBox, !anIn6Fault2CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn7Fault1TypeComboBox:
 				case frmEnum.eId.e_anIn7Fault1CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn7Fault1TypeComboBox, ref anIn7Fault1CondComboBox, !anIn7Fault1CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn7Fault1TypeComboBox, ref anIn7Fault1CondComboBox, !anIn7Fault1CondComboBox.Visible);
 					break;
 
 				case frmEnum.eId.e_anIn7Fault2TypeComboBox:
 				case frmEnum.eId.e_anIn7Fault2CondComboBox:
-					index = myCfg.PutFaultTypeXml(ref anIn7Fault2TypeComboBox, ref anIn7Fault2CondComboBox, !anIn7Fault2CondComboBox.Visible);
+					ret_val = myCfg.PutFaultTypeXml(ref anIn7Fault2TypeComboBox, ref anIn7Fault2CondComboBox, !anIn7Fault2CondComboBox.Visible);
 					break;
 
-				// The gauge rate box keeps update_XML true but sets nothing, so index stays 0 and
+				// The gauge rate box keeps b_handled true but sets nothing, so ret_val stays 0 and
 				// the box is reported as valid without being stored.
 				case frmEnum.eId.e_prop_gaugeRateComboBox:
 					break;
 
 				default:
-					update_XML = false;
+					b_handled = false;
 					break;
 			}
 
-			if (!update_XML)
+			if (!b_handled)
 			{
 				// A SelectedItem of null throws here. Only combo boxes not listed above take this
 				// path.
 				FM_value = cbox.SelectedItem.ToString();
-				index = myCfg.put_array_selected(myCfg.node(cbox), FM_value);
+				ret_val = myCfg.put_array_selected(myCfg.node(cbox), FM_value);
 			}
 
-			// A non-zero index from either store call counts as an error; zero means success.
-			if (index != 0)
+			// A non-zero ret_val from either store call counts as an error; zero means success.
+			if (ret_val != 0)
 			{
 				err = true;
 			}

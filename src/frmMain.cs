@@ -127,8 +127,7 @@ namespace XM500_Configurator
         private mComboBox hwCboxLastHover;
         private CheckBox checkBoxLastHover;
         /// <summary>
-        /// Unit category of the SPN selected most recently. It holds one of the spn_* constants
-        /// below.
+        /// Number of the SPN whose help was shown most recently.
         /// </summary>
         private int last_spn_num;
         /// <summary>
@@ -184,7 +183,7 @@ namespace XM500_Configurator
         /// </summary>
         private int controlErrorCnt;
         private frmEnum myEnum;
-        private Font ff;
+        private Font boldFont;
 
         // Fault Mode Identifier string
         private const string fmi_string =
