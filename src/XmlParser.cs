@@ -21,7 +21,7 @@ namespace XM500_Configurator
         private const int INSTANCE_1 = 1;
         private const int INSTANCE_2 = 2;
         /// <summary>
-        /// GET_ALL (0) as offset2 asks get for the whole record; 0 is also the success code.
+        /// GET_ALL (0) as offset2 asks get for the whole record.
         /// </summary>
         private const int GET_ALL = 0;
         /// <summary>
@@ -207,7 +207,7 @@ namespace XM500_Configurator
             string Node = node(tbox);
             if (Node == "JobNumber" || Node == "VersionNumber") 
             {
-                retVal = get(ref sSelected, Node, INSTANCE_1, INSTANCE_1);
+                retVal = get(ref sSelected, Node, INSTANCE_1, 1);
             }
             else if(Node == "P3" || Node == "P4")
             {
@@ -511,7 +511,7 @@ namespace XM500_Configurator
             string sSelected = "";
             int retVal = 0;
 
-            if (checkbox.Name.ToString() == "badSenderCheckBox")
+            if (checkbox.Name == "badSenderCheckBox")
             {
                 // check if badSender option has been selected and update checkbox
                 retVal = get_array(out configs, "M5", ref sSelected, out dummy);
@@ -529,7 +529,7 @@ namespace XM500_Configurator
         /// </summary>
         private bool isCustSndr(ref mTextBox tbox)
         {
-            if (tbox.Name.ToString().IndexOf("sender") == -1)
+            if (tbox.Name.IndexOf("sender") == -1)
             {
                 return false;
             }
@@ -546,9 +546,7 @@ namespace XM500_Configurator
         private int getValWithRange(ref mTextBox tbox, string sNode)
         {
             string data = "";
-            int offset1 =1;
-            int offset2 = 0;
-            int retVal = get(ref data, sNode, offset1, offset2);
+            int retVal = get(ref data, sNode, INSTANCE_1, GET_ALL);
             if (retVal != 0)
             {
                 return retVal;
@@ -599,14 +597,14 @@ namespace XM500_Configurator
                 // and fMax are not touched here.
                 if (tbox.iDecPlaces > 0)
                 {
-                    tbox.fMin = (float)((double)tbox.iMin / Math.Pow(10.0, (double)tbox.iDecPlaces));
-                    tbox.fMax = (float)((double)tbox.iMax / Math.Pow(10.0, (double)tbox.iDecPlaces));
+                    tbox.fMin = (float)(tbox.iMin / Math.Pow(10.0, tbox.iDecPlaces));
+                    tbox.fMax = (float)(tbox.iMax / Math.Pow(10.0, tbox.iDecPlaces));
 
                     if (tbox.sSelected != "")
                     {
                         val = System.Convert.ToInt32(tbox.sSelected);
-                        double d_Val = (double)val;
-                        d_Val /= Math.Pow(10.0, (double)tbox.iDecPlaces);
+                        double d_Val = val;
+                        d_Val /= Math.Pow(10.0, tbox.iDecPlaces);
                         // This formatting and the parsing in put both use the current culture, so
                         // the text round-trips through put on the same machine.
                         tbox.sSelected = d_Val.ToString();
@@ -620,12 +618,12 @@ namespace XM500_Configurator
                 if(ex is FormatException)
                 {
                     MessageBox.Show("Format Exception error while processing config file: "
-                        + tbox.Name.ToString() + "\nDefault configuration Will be loaded ", "Config Data Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        + tbox.Name + "\nDefault configuration Will be loaded ", "Config Data Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else if (ex is OverflowException)
                 {
                     MessageBox.Show("Overflow Exception error while processing config file: "
-                        + tbox.Name.ToString() + "\nDefault configuration Will be loaded ", "Config Data Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        + tbox.Name + "\nDefault configuration Will be loaded ", "Config Data Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 retVal = 4;
             }
@@ -644,8 +642,7 @@ namespace XM500_Configurator
             uint iRunData;
             if (s.Contains("-"))
             {
-                int temp = System.Convert.ToInt32(s, 10);
-                iRunData = (uint)temp;
+                iRunData = (uint)System.Convert.ToInt32(s, 10);
             }
             else
             {
@@ -782,7 +779,7 @@ namespace XM500_Configurator
         {
             string data = "";
             string publicDesc = "";
-            int retVal = 3;         // invalid node name = 3
+            int retVal = (int)ValType.val_no_rec_found;         // invalid node name
             int array_size = getArraySize(Node);  //array_size only, discard offset
             
             mArray = new object[array_size];
@@ -967,10 +964,9 @@ namespace XM500_Configurator
             }
             if (count == 0)
             {
-                return 3;    // invalid node name = 3
+                return (int)ValType.val_no_rec_found;    // invalid node name
             }
-            // GET_ALL doubles as the success code because both are 0.
-            return GET_ALL;  // success
+            return (int)ValType.val_range_ok;  // success
         }
 
 
@@ -1084,7 +1080,7 @@ namespace XM500_Configurator
             if (dec_places > 0)
             {
                 double dVal = System.Convert.ToDouble(temp);
-                dVal *= Math.Pow(10.0, (double)dec_places);
+                dVal *= Math.Pow(10.0, dec_places);
                 temp = dVal.ToString();
             }
 
@@ -1125,7 +1121,7 @@ namespace XM500_Configurator
                     break;
                 }
             }
-            return GET_ALL;  // success
+            return 0;  // success
         }
 
         /// <summary>
@@ -1135,10 +1131,7 @@ namespace XM500_Configurator
         /// </summary>
         public string getShortSpnDesc(ref string inStr)
         {
-            string tempStr = inStr;
-
-            string[] s = tempStr.Split(' ');
-            return s[0];
+            return inStr.Split(' ')[0];
         }
 
 
@@ -2039,7 +2032,7 @@ namespace XM500_Configurator
         {
             string retVal = "";
 
-            switch (tbox.Name.ToString())
+            switch (tbox.Name)
             {
                 #region xml file "Header" fields
 
@@ -2080,9 +2073,7 @@ namespace XM500_Configurator
         {
             string retVal = "";
 
-            frmEnum.eId id = tbox.id;
-
-            switch (id)
+            switch (tbox.id)
             {
                 #region magnetic
 
@@ -2756,9 +2747,7 @@ namespace XM500_Configurator
         {
             string retVal = "";
 
-            frmEnum.eId id = cbox.id;
-
-            switch (id)
+            switch (cbox.id)
             {
                 #region magnetic
                 case frmEnum.eId.e_magActiveComboBox:

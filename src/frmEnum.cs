@@ -15,9 +15,7 @@ namespace XM500_Configurator
          */
         public void init_enum(mTextBox tbox)
         {
-            // Name is already a string, so ToString only hands back the same text.
-            string objStr = tbox.Name.ToString() ;
-            switch (objStr)
+            switch (tbox.Name)
             {
                 // Each case sets the id and returns at once, so only one id is ever written per
                 // call. Case order has no effect on the result.
@@ -518,9 +516,7 @@ namespace XM500_Configurator
          */
         public void init_enum(mComboBox cbox)
         {
-            string objStr = cbox.Name.ToString();
-
-            switch (objStr)
+            switch (cbox.Name)
             {
                 case "magActiveComboBox":
                     cbox.id = eId.e_magActiveComboBox;

@@ -86,7 +86,7 @@ namespace XM500_Configurator
             bool b_set_run_chk_box = true;
             // The run check box is changed only for inputs other than the mag and input 0 faults,
             // as worked out from the control's name. Renaming those combos changes this behaviour.
-            if ((cboxType.Name.ToString().Contains("magFault")) || (cboxType.Name.ToString().Contains("anIn0Fault")))
+            if ((cboxType.Name.Contains("magFault")) || (cboxType.Name.Contains("anIn0Fault")))
                 b_set_run_chk_box = false;
 
             // Any index outside 1 to 4 is treated the same as NONE, so every field is disabled.
@@ -423,7 +423,7 @@ namespace XM500_Configurator
                 flt2_gbox.Enabled = false;
                 // The parameter group of input 0 stays enabled even when input 0 is UNUSED. This
                 // check is on the control name, so renaming that group box changes the behaviour.
-                if (parm2_gbox.Name.ToString() != "anIn0ParmGroupBox")
+                if (parm2_gbox.Name != "anIn0ParmGroupBox")
                 {
                     parm2_gbox.Enabled = false;
                 }

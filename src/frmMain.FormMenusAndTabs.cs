@@ -663,7 +663,7 @@ namespace XM500_Configurator
 
             // Update Unit Labels if Analog Input Form selected
 
-            if (MainTabControl.SelectedTab.Name.ToString() == "tabPage_AnIn")
+            if (MainTabControl.SelectedTab.Name == "tabPage_AnIn")
             {
                 // Sub-tab 0 falls through to the anIn0 update after the switch. Sub-tabs 1 to 7
                 // return after updating their own labels.
@@ -773,7 +773,7 @@ namespace XM500_Configurator
                         }
                         else
                         {
-                            controlNotFoundString = controlNotFoundString + "\n\t\t" + ((mTextBox)control).Name.ToString();
+                            controlNotFoundString = controlNotFoundString + "\n\t\t" + control.Name;
                             controlErrorCnt++;
                             if (((mTextBox)control).id == frmEnum.eId.e_extOutCtrlTextBoxHidden)
                             {
@@ -824,7 +824,7 @@ namespace XM500_Configurator
                         ((mComboBox)control).rec_not_found = true;
                         ((mComboBox)control).Enabled = false;
                         ((mComboBox)control).BackColor = Color.LightCoral;
-                        controlNotFoundString = controlNotFoundString + "\n\t\t" + ((mComboBox)control).Name.ToString();
+                        controlNotFoundString = controlNotFoundString + "\n\t\t" + control.Name;
                         controlErrorCnt++;
                         retVal = (int)XmlParser.ValType.val_range_ok;
                     }
@@ -856,19 +856,19 @@ namespace XM500_Configurator
 
                         // When user values are ignored, missing user and base-job fields are
                         // greyed out but not counted as errors.
-                        if (ignoreUserCheckBox.Checked && (control.Name.ToString() == "UserIdTextBox" || control.Name.ToString() == "UserVerTextBox"
-                            || control.Name.ToString() == "BaseJobNumTextBox" || control.Name.ToString() == "BaseJobVerTextBox"))
+                        if (ignoreUserCheckBox.Checked && (control.Name == "UserIdTextBox" || control.Name == "UserVerTextBox"
+                            || control.Name == "BaseJobNumTextBox" || control.Name == "BaseJobVerTextBox"))
                             ;   // Skip
                         else
                         {
-                            controlNotFoundString = controlNotFoundString + "\n\t\t" + ((TextBox)control).Name.ToString();
+                            controlNotFoundString = controlNotFoundString + "\n\t\t" + control.Name;
                             controlErrorCnt++;
                         }
                     }
                     else if ((retVal == (int)XmlParser.ValType.val_range_ok) && (((System.Windows.Forms.TextBox)control).BackColor == Color.LightCoral))
                     {
                         // Base-job fields get their AliceBlue look back but stay disabled.
-                        if ((control.Name.ToString() == "BaseJobNumTextBox") || (control.Name.ToString() == "BaseJobVerTextBox"))
+                        if ((control.Name == "BaseJobNumTextBox") || (control.Name == "BaseJobVerTextBox"))
                         {
                             ((System.Windows.Forms.TextBox)control).BackColor = Color.AliceBlue;
                         }
@@ -940,8 +940,8 @@ namespace XM500_Configurator
                     if (string.IsNullOrEmpty(toolTip2.GetToolTip(LastFmiButton)))
                         // LastFMI box was hidden - verify it wasn't another Fault FMI selection button
                         if (LastFocused != null)
-                            if (LastFocused.Name.ToString().IndexOf("Fmi") < 0)
-                                if (LastFocused.Name.ToString().IndexOf("sourceAddr") < 0)
+                            if (LastFocused.Name.IndexOf("Fmi") < 0)
+                                if (LastFocused.Name.IndexOf("sourceAddr") < 0)
                                     LastFmiButton = null;
 
                 if (LastFmiButton == null)

@@ -310,8 +310,7 @@ namespace XM500_Configurator
 
         private void ignoreUserCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            bool b_val = this.ignoreUserCheckBox.Checked;
-            Settings.Default.b_ignore_user_box = b_val;
+            Settings.Default.b_ignore_user_box = this.ignoreUserCheckBox.Checked;
             Settings.Default.Save();
         }
 

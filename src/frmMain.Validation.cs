@@ -42,9 +42,8 @@ namespace XM500_Configurator
 			bool type_int = true;
 
 			int val_int = 0;
-			float val_float = (float)0.0;
+			float val_float = 0.0f;
 			string valid_range = "";
-			mTextBox tb = tbox;
 
 			// check_ranges overwrites iMin/iMax from the sensor selected on this input's SPN combo
 			// box, so the limits follow the current sensor and unit choice rather than values
@@ -52,7 +51,7 @@ namespace XM500_Configurator
 			check_ranges(ref tbox);
 			// Any decimal places switch the check to the float limits fMin/fMax; check_ranges only
 			// sets the integer limits, so float boxes keep whatever fMin/fMax they already had.
-			if (tb.iDecPlaces > 0)
+			if (tbox.iDecPlaces > 0)
 			{
 				type_int = false;
 			}
@@ -62,9 +61,9 @@ namespace XM500_Configurator
 				if (type_int)
 				{
 					val_int = Convert.ToInt32(tbox.Text);
-					if ((val_int < tb.iMin) || (val_int > tb.iMax))
+					if ((val_int < tbox.iMin) || (val_int > tbox.iMax))
 					{
-						valid_range = "(Value must be " + tb.iMin + " to " + tb.iMax + ")  ";
+						valid_range = "(Value must be " + tbox.iMin + " to " + tbox.iMax + ")  ";
 						tb_range_err = true;
 					}
 					else
@@ -74,10 +73,10 @@ namespace XM500_Configurator
 				}
 				else
 				{
-					val_float = Convert.ToSingle(tb.Text);
-					if ((val_float < tb.fMin) || (val_float > tb.fMax))
+					val_float = Convert.ToSingle(tbox.Text);
+					if ((val_float < tbox.fMin) || (val_float > tbox.fMax))
 					{
-						valid_range = "(Value must be " + tb.fMin + ".00 to " + tb.fMax + ".00)  ";
+						valid_range = "(Value must be " + tbox.fMin + ".00 to " + tbox.fMax + ".00)  ";
 						tb_range_err = true;
 					}
 					else
@@ -93,19 +92,19 @@ namespace XM500_Configurator
 					// The tip, sound and repeat Show run only when no static tooltip text is set
 					// on the box, so each failing box beeps and pops up once per attempt rather
 					// than stacking.
-					if (string.IsNullOrEmpty(toolTip1.GetToolTip(tb)))
+					if (string.IsNullOrEmpty(toolTip1.GetToolTip(tbox)))
 					{
 						make_sound();
-						toolTip1.Show(valid_range, tb, 20, 15, 5000);
+						toolTip1.Show(valid_range, tbox, 20, 15, 5000);
 						// Call again to show properly
-						toolTip1.Show(valid_range, tb, 20, 15, 5000);
+						toolTip1.Show(valid_range, tbox, 20, 15, 5000);
 					}
 				}
 				else
 				{
 					// Only an in-range value reaches the configuration; an out-of-range or
 					// unparsable entry leaves the stored value unchanged.
-					myCfg.put(tb, myCfg.node(tb), 1, 6);
+					myCfg.put(tbox, myCfg.node(tbox), 1, 6);
 				}
 			}
 			catch (Exception ex) when (ex is FormatException || ex is OverflowException)
@@ -113,28 +112,27 @@ namespace XM500_Configurator
 				tb_range_err = false;
 				if (type_int)
 				{
-					valid_range = "(Value must be " + tb.iMin + " to " + tb.iMax + ")  ";
+					valid_range = "(Value must be " + tbox.iMin + " to " + tbox.iMax + ")  ";
 					tb_range_err = true;
 				}
 				else
 				{
-					valid_range = "(Value must be " + tb.fMin + ".00 to " + tb.fMax + ".00)  ";
+					valid_range = "(Value must be " + tbox.fMin + ".00 to " + tbox.fMax + ".00)  ";
 					tb_range_err = true;
 				}
 
 				{
-					LastTbControl = tb;
+					LastTbControl = tbox;
 					err = true;
-					if (string.IsNullOrEmpty(toolTip1.GetToolTip(tb)))
+					if (string.IsNullOrEmpty(toolTip1.GetToolTip(tbox)))
 					{
 						make_sound();
-						toolTip1.Show(valid_range, tb, 20, 15, 5000);
+						toolTip1.Show(valid_range, tbox, 20, 15, 5000);
 						// Call again to show properly
-						toolTip1.Show(valid_range, tb, 20, 15, 5000);
+						toolTip1.Show(valid_range, tbox, 20, 15, 5000);
 					}
 				}
 			}
-			tb = null;
 
 			return err;
 		}
@@ -235,8 +233,7 @@ namespace XM500_Configurator
 		public int get_spn_num(string sSpn)
 		{
 			int spn_num = -1;
-			string val_s = sSpn;
-			string short_spn = myCfg.getShortSpnDesc(ref val_s);
+			string short_spn = myCfg.getShortSpnDesc(ref sSpn);
 
 			try
 			{
@@ -393,8 +390,7 @@ namespace XM500_Configurator
 
 		public void check_disable_tooltip(mTextBox tbox)
 		{
-			// The "as string" cast has no effect here, since GetToolTip already returns a string.
-			if (!string.IsNullOrEmpty(toolTip1.GetToolTip(tbox) as string)) toolTip1.Hide(tbox);
+			if (!string.IsNullOrEmpty(toolTip1.GetToolTip(tbox))) toolTip1.Hide(tbox);
 		}
 
 		private void make_sound()
@@ -438,11 +434,11 @@ namespace XM500_Configurator
 			bool stored = false;
 			int limit = 0;
 
-			if (tbox.Name.ToString() == "UserIdTextBox")
+			if (tbox.Name == "UserIdTextBox")
 			{
 				limit = 16;
 			}
-			else if (tbox.Name.ToString() == "UserVerTextBox")
+			else if (tbox.Name == "UserVerTextBox")
 			{
 				limit = 8;
 			}

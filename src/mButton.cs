@@ -36,7 +36,7 @@ namespace XM500_Configurator
         {
             if (m_parent != null)
             {
-                string s_button_name = this.Name.ToString();
+                string s_button_name = this.Name;
 
                 //Flip the Bool
                 b_active = !b_active;
@@ -57,7 +57,7 @@ namespace XM500_Configurator
         public void setBitPos()
         {
             ushort bit_pos;
-            string s_button_name = this.Name.ToString();
+            string s_button_name = this.Name;
 
             //Look for the RPM String
             if (s_button_name.Contains("RPM_button"))

@@ -54,7 +54,7 @@ namespace XM500_Configurator
         public void setBitPos()
         {
             ushort bit_pos;
-            string s_checkbox_name = this.Name.ToString();
+            string s_checkbox_name = this.Name;
 
             //Look for the RPM String
             if (s_checkbox_name.Contains("RPM_CheckBox"))

@@ -47,15 +47,15 @@ namespace XM500_Configurator
 			{
 				// Routing depends on the control's Name; a name holding more than one of these
 				// substrings fires each matching handler.
-				if(this.Name.ToString().Contains("SpnComboBox") == true)
+				if(this.Name.Contains("SpnComboBox") == true)
 				{
 					m_parent.spnComboMouseHover(this);
 				}
-				if(this.Name.ToString().Contains("SenderComboBox") == true)
+				if(this.Name.Contains("SenderComboBox") == true)
 				{
 					m_parent.senderComboMouseHover(this);
 				}
-				if(this.Name.ToString().Contains("HwComboBox") == true)
+				if(this.Name.Contains("HwComboBox") == true)
 				{
 					m_parent.hwComboMouseHover(this);
 				}
@@ -66,15 +66,15 @@ namespace XM500_Configurator
         {
 			if(m_parent != null)
 			{
-				if(this.Name.ToString().Contains("SpnComboBox") == true)
+				if(this.Name.Contains("SpnComboBox") == true)
 				{
 					m_parent.spnComboMouseLeave(this);
 				}
-				if(this.Name.ToString().Contains("SenderComboBox") == true)
+				if(this.Name.Contains("SenderComboBox") == true)
 				{
 					m_parent.senderComboMouseLeave(this);
 				}
-				if(this.Name.ToString().Contains("HwComboBox") == true)
+				if(this.Name.Contains("HwComboBox") == true)
 				{
 					m_parent.hwComboMouseLeave(this);
 				}
@@ -87,15 +87,15 @@ namespace XM500_Configurator
 		// the pointer never left.
 		if(m_parent != null)
 			{
-		        if(this.Name.ToString().Contains("SpnComboBox") == true)
+		        if(this.Name.Contains("SpnComboBox") == true)
 		        {
 			        m_parent.spnComboMouseLeave(this);
 		        }
-		        if(this.Name.ToString().Contains("SenderComboBox") == true)
+		        if(this.Name.Contains("SenderComboBox") == true)
 		        {
 			        m_parent.senderComboMouseLeave(this);
 		        }
-		        if(this.Name.ToString().Contains("HwComboBox") == true)
+		        if(this.Name.Contains("HwComboBox") == true)
 		        {
 			        m_parent.hwComboMouseLeave(this);
 		        }

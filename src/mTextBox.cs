@@ -44,8 +44,8 @@ namespace XM500_Configurator
 		{
 			// Unlike the other handlers this does not check m_parent, so it must be set before a
 			// Fmi or sourceAddr box can lose focus.
-			if((this.Name.ToString().IndexOf("Fmi") >= 0) ||
-				(this.Name.ToString().IndexOf("sourceAddr") >= 0))
+			if((this.Name.IndexOf("Fmi") >= 0) ||
+				(this.Name.IndexOf("sourceAddr") >= 0))
 			{
 				m_parent.fmiTextBox_Leave(this);
 			}
@@ -55,7 +55,7 @@ namespace XM500_Configurator
         {
 			// Without braces only the if below depends on m_parent; base.OnMouseHover always runs.
 			if(m_parent != null)
-		       if(this.Name.ToString().Contains("sourceAddrTextBox") == true)
+		       if(this.Name.Contains("sourceAddrTextBox") == true)
 				{
 					m_parent.saTextBoxMouseHover(this);
 				}
@@ -65,7 +65,7 @@ namespace XM500_Configurator
         protected override void OnMouseLeave(EventArgs e)
         {
 			if(m_parent != null)
-				if(this.Name.ToString().Contains("sourceAddrTextBox") == true)
+				if(this.Name.Contains("sourceAddrTextBox") == true)
 				{
 					m_parent.saTextBoxMouseLeave(this);
 				}
@@ -95,17 +95,17 @@ namespace XM500_Configurator
 			{
 				m_parent.check_disable_tooltip(this);
 			}
-			int iL;
+			int iDotPos;
             // Backspace is always allowed, even at the length limit.
-            if(e.KeyChar == 0x08)
+            if(e.KeyChar == (char)Keys.Back)
             {
                 base.OnKeyPress(e);
                 return;
             }
-			int iS = SelectedText.Length;
+			int iSelLen = SelectedText.Length;
 			// When the whole text is selected and the key can be entered, it is cleared first so the
 			// new key replaces it and the length and decimal checks see an empty box.
-			if((iS > 0) && (iS == Text.Length) && (Char.IsDigit(e.KeyChar) || (e.KeyChar == '-') || ((e.KeyChar == '.') && (iDecPlaces > 0))))
+			if((iSelLen > 0) && (iSelLen == Text.Length) && (Char.IsDigit(e.KeyChar) || (e.KeyChar == '-') || ((e.KeyChar == '.') && (iDecPlaces > 0))))
 			{
 				Text = "";
 			}
@@ -115,7 +115,7 @@ namespace XM500_Configurator
                 base.OnKeyPress(e);
                 return;
             }
-			if(e.KeyChar == 13)
+			if(e.KeyChar == (char)Keys.Enter)
 			{
 				e.Handled = true;
 				// Enter moves focus to the next control, which raises validation.
@@ -135,8 +135,8 @@ namespace XM500_Configurator
 			{
 				if(e.KeyChar == '.')
 				{
-					iL = Text.IndexOf(".");
-					if(iL >= 0)
+					iDotPos = Text.IndexOf(".");
+					if(iDotPos >= 0)
 					{
 						e.Handled = true;
 						base.OnKeyPress(e);
@@ -144,8 +144,8 @@ namespace XM500_Configurator
 					// A first dot is let through by returning before the digit check.
 					return;
 				}
-				iL = Text.IndexOf(".");
-				if((iL >= 0) && (iL < (Text.Length - iDecPlaces)))
+				iDotPos = Text.IndexOf(".");
+				if((iDotPos >= 0) && (iDotPos < (Text.Length - iDecPlaces)))
 				{
 					e.Handled = true;
 					base.OnKeyPress(e);
