@@ -11,8 +11,8 @@ namespace XM500_Configurator
     /// <summary>
     /// Serial-link dialog. The mode given by frmMain picks the job: "do_port" edits the port,
     /// rate and framing kept in the user settings; "get_config_file", "send_config_file" and
-    /// "send_s19_file" run a transfer with the module (shared/design/serial-link.md) off the UI
-    /// thread and close the dialog when it ends.
+    /// "send_s19_file" run a transfer with the module off the UI thread and close the dialog
+    /// when it ends.
     /// </summary>
     public class frmGetConnection : Form
     {

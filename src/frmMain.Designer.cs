@@ -5,7 +5,7 @@ namespace XM500_Configurator
         private System.Windows.Forms.ToolStripMenuItem FileToolStripMenuItem;
 
         /// <summary>
-        /// Builds the controls of the main window (see shared/design/frmMain-controls.md).
+        /// Builds the controls of the main window.
         /// Sets no Checked, SelectedIndex or text box Text: their handlers need myCfg, which
         /// exists only after this method.
         /// </summary>

@@ -1,7 +1,6 @@
-// Stand-in for the XM500 module: the device end of the serial link in
-// shared/design/serial-link.md. It answers the query, switches rate on B<rate>, returns the
-// configuration file it holds on R, replaces that file on W, and checks an application's S19
-// records on A, printing one line for each exchange.
+// Stand-in for the XM500 module: the device end of the serial link. It answers the query,
+// switches rate on B<rate>, returns the configuration file it holds on R, replaces that file
+// on W, and checks an application's S19 records on A, printing one line for each exchange.
 //
 // mono XM500Module.exe PORT CONFIG.xml [RATE [FRAMING]]   (rate 9600 and framing N81 by default)
 using System;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace XM500_Configurator.Tests
 {
-    public class SlipTests
+    public class RefusalTests
     {
         [Fact]
         public void ThermocoupleAnsweredNoDoesNotPairInput7()
